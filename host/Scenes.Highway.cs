@@ -1,0 +1,7 @@
+// host/: the Highway level.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void Highway() { }
+}

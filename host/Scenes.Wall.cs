@@ -1,0 +1,7 @@
+// host/: the Wall level.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void Wall() { }
+}
