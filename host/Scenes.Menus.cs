@@ -20,9 +20,50 @@ public static partial class Scenes
 		menu.MenuMusica = menuMusic;
 		menu.GeneralButton.fontSize = 60;
 	}
-	static void MainMenu() { }
-	static void Achievments() { }
-	static void Shop() { }
-	static void GadgetMaker() { }
-	static void IDHunt() { }
+	// The menu after PLAY: the money, the ways to the maps, the Shop, the GadgetMaker and the ID hunt.
+	static void MainMenu()
+	{
+		MainCamera();
+		Menu menu = Obj("Menu").AddComponent<Menu>();
+		menu.coin = new Texture("coin");
+		menu.MenuMusica = menuMusic;
+		menu.GeneralButton.fontSize = 60;
+		menu.Money.fontSize = 40;
+	}
+
+	static void Achievments()
+	{
+		MainCamera();
+		Achievments achievments = Obj("Achievments").AddComponent<Achievments>();
+		achievments.MenuMusica = menuMusic;
+		achievments.bronze = new Texture("bronze");
+		achievments.silver = new Texture("silver");
+		achievments.gold = new Texture("gold");
+		achievments.platinum = new Texture("platinum");
+		achievments.Textstyle.fontSize = 100;
+	}
+
+	static void Shop()
+	{
+		MainCamera();
+		Shop shop = Obj("Shop").AddComponent<Shop>();
+		shop.coin = new Texture("coin");
+		shop.Money.fontSize = 40;
+		shop.BuyButton.fontSize = 100;
+		shop.DescriptionButton.fontSize = 100;
+	}
+
+	static void GadgetMaker()
+	{
+		MainCamera();
+		GadgetMakerBehaviour maker = Obj("GadgetMaker").AddComponent<GadgetMakerBehaviour>();
+		maker.speech.fontSize = 50;
+		maker.buttons.fontSize = 50;
+	}
+
+	static void IDHunt()
+	{
+		MainCamera();
+		Obj("IDHunt").AddComponent<IDHunt>().styling.fontSize = 100;
+	}
 }
