@@ -143,7 +143,7 @@ public class Civiliancar : MonoBehaviour {
 				Bad.GetComponent<BadCar>().speed -= 100;
 			}
 		
-			if (col.name == "Endline") {
+			if (col.name == "endline") {
 				Destroy (transform.gameObject,1f);
 				Camera.mainCamera.GetComponent<HighwayInsta>().Curcivil --;	
 			}
