@@ -450,6 +450,30 @@ public class Armature : MonoBehaviour {
 		}
 	}
 	
+	void OnTriggerEnter(Collider col)
+	{
+		if (col.name.IndexOf("endline") == 0)
+		{
+			savemanager.GetComponent<DataSOurce>().MissionsCompleted++;
+			savemanager.GetComponent<DataSOurce>().TimesPlayedWall[savemanager.GetComponent<DataSOurce>().index]++;
+			
+			if (savemanager.GetComponent<DataSOurce>().recordtimesWall[savemanager.GetComponent<DataSOurce>().index] > Record
+				|| savemanager.GetComponent<DataSOurce>().recordtimesWall[savemanager.GetComponent<DataSOurce>().index] == 0)
+			{
+				savemanager.GetComponent<DataSOurce>().recordtimesWall[savemanager.GetComponent<DataSOurce>().index] = Record;
+			}
+			savemanager.GetComponent<DataSOurce>().CurrentMoney += currentCoins;
+			savemanager.GetComponent<DataSOurce>().MoneyCollected += currentCoins;
+			savemanager.GetComponent<DataSOurce>().wannasave = true;
+			GameObject.Find("PauseMenu").GetComponent<PauseMenu>().win = true;
+		}
+		
+		if (col.name.IndexOf("Coin") == 0)
+		{
+			Destroy(col.gameObject);
+		}
+	}
+	
 	void Death()
 	{
 		if (OT.view.zoom < 0.8)
