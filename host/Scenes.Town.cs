@@ -41,6 +41,7 @@ public static partial class Scenes
 		OTSprite rock = Sprite<OTSprite>("Rock", 0, 0, 150, 160);
 		rock.gameObject.AddComponent<BoxCollider>();
 		Prototype(rock.gameObject);
+		// Low: a jump from it must still rise 380, and the jump's rise (a sine of the height above the pavement) stops 570 above the pavement.
 		OTSprite trunk = Sprite<OTSprite>("Trunk", 0, 0, 200, 60);
 		trunk.gameObject.AddComponent<BoxCollider>();
 		trunk.gameObject.AddComponent<Empodio>();
