@@ -31,6 +31,8 @@ public static partial class Scenes
 			Action build = scene.Value;
 			Runtime.RegisterScene(scene.Key, () =>
 			{
+				// Each scene holds the SaveManager prefab too: the one kept from an earlier scene saves, and DataSOurce destroys this one.
+				if (build != Loading) SaveManager();
 				build();
 				// A promo build holds an object with Capturing in each scene.
 				if (promo) Obj("Capturing").AddComponent<Capturing>();

@@ -42,10 +42,12 @@ public class MapTests
 	public void TownButtonGoesThroughTheIntroOnlyTheFirstTime()
 	{
 		string[] steps = { "--scene", "Map", "tap", "Paris", "tap", "Paris", "wait", "1", "click", "TownButton", "wait", "1" };
-		string output = Play.Run(Play.SaveWith(), steps.Concat(new[] { "tap", "640,400", "tap", "640,400", "tap", "640,400", "wait", "1" }).ToArray());
+		string data = Play.SaveWith();
+		string output = Play.Run(data, steps.Concat(new[] { "tap", "640,400", "tap", "640,400", "tap", "640,400", "wait", "1" }).ToArray());
 		InOrder(output, "Loaded level TownDesc", "texture \"towndesc1\"", "label \"(TAP TO CONTINUE)\" style", "texture \"towndesc2\"",
 			"texture \"towndesc3\"", "Loaded level Town\n");
-		output = Play.Run(Play.SaveWith(("townplayed", "true")), steps);
+		Assert.Equal("true", Play.Saved(data, "townplayed"));
+		output = Play.Run(data, steps);
 		Assert.DoesNotContain("TownDesc", output);
 		Assert.Contains("Loaded level Town\n", output);
 	}
