@@ -74,10 +74,11 @@ namespace UnityEngine
 		{
 			drawn.Add(new Drawn { kind = kind, rect = rect, text = text ?? string.Empty, style = style == null ? string.Empty : style.name });
 		}
+		// A button is clicked when the mouse is released over it after it was pressed over it.
 		static bool Released(Rect rect)
 		{
-			Vector3 m = Input.mousePosition;
-			return Input.GetMouseButtonUp(0) && rect.Contains(new Vector2(m.x, Screen.height - m.y));
+			Vector3 m = Input.mousePosition, p = Input.pressedAt;
+			return Input.GetMouseButtonUp(0) && rect.Contains(new Vector2(m.x, Screen.height - m.y)) && rect.Contains(new Vector2(p.x, Screen.height - p.y));
 		}
 
 		public static bool Button(Rect rect, string text, GUIStyle style) { Record("button", rect, text, style); return Released(rect); }

@@ -21,6 +21,7 @@ namespace UnityEngine
 		public static float scroll;
 		static readonly HashSet<KeyCode> heldBefore = new HashSet<KeyCode>();
 		static bool mouseBefore, mouseNow;
+		internal static Vector3 pressedAt;
 
 		public static Vector3 mousePosition { get; set; }
 		public static Touch[] touches { get; set; } = new Touch[0];
@@ -38,6 +39,7 @@ namespace UnityEngine
 		{
 			mouseBefore = mouseNow;
 			mouseNow = mouseHeld;
+			if (mouseNow && !mouseBefore) pressedAt = mousePosition;
 		}
 		internal static void EndFrame()
 		{
