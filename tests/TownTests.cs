@@ -82,7 +82,7 @@ public class TownTests
 		Assert.Equal(coins, Play.Saved(data, "CurrentMoney"));
 	}
 
-	// The saved three lives: a bad guy, then a hole, each take one and he runs on; the bad guy who takes the last punches.
+	// The saved three lives: a bad guy, then a hole, each take one and he runs on; with none left the next bad guy punches and the run is lost.
 	[Fact]
 	public void EachBadGuyOrHoleCostsALifeAndWithoutLivesABadGuysPunchLosesTheRunWhichReplays()
 	{

@@ -103,10 +103,11 @@ namespace UnityEngine
 			overlaps.Clear();
 			foreach ((Collider a, Collider b) pair in current) if (pair.a.Counts && pair.b.Counts) overlaps.Add(pair);
 		}
-		static void Tell(Collider a, Collider b, string message)
+		// The newer collider's scripts hear of a meeting first (an enemy made during the level before the agent it meets).
+		static void Tell(Collider older, Collider newer, string message)
 		{
-			if (a.Counts && b.Counts) Runtime.SendUpwards(a.go, message, b);
-			if (a.Counts && b.Counts) Runtime.SendUpwards(b.go, message, a);
+			if (older.Counts && newer.Counts) Runtime.SendUpwards(newer.go, message, older);
+			if (older.Counts && newer.Counts) Runtime.SendUpwards(older.go, message, newer);
 		}
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
