@@ -23,11 +23,7 @@ public static partial class Scenes
 	// whether the number is the code's; the double button's first button enters the code.
 	static void Vault2()
 	{
-		Camera camera = MainCamera();
-		AudioSource music = camera.gameObject.AddComponent<AudioSource>();
-		music.clip = new AudioClip("levelmusic", 120);
-		music.loop = true;
-		music.playOnAwake = true;
+		Camera camera = MusicCamera(0, 0);
 		OTAnimatingSprite indicator = Sprite<OTAnimatingSprite>("SoundIndicator", 400, -70, 120, 120);
 		indicator.animation = new OTAnimation("soundindicator")
 			.Frameset("Idle", 2, "idle0", "idle1")

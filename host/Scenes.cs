@@ -104,13 +104,19 @@ public static partial class Scenes
 
 	// What the levels share: the main camera with its music and HUD on its first child, the pause menu,
 	// the on-screen double button, the swipe controls and the coin prototype.
-	static Camera LevelCamera(float x, float y)
+	static Camera MusicCamera(float x, float y)
 	{
 		Camera camera = MainCamera(x, y);
 		AudioSource music = camera.gameObject.AddComponent<AudioSource>();
 		music.clip = new AudioClip("levelmusic", 120);
 		music.loop = true;
 		music.playOnAwake = true;
+		return camera;
+	}
+
+	static Camera LevelCamera(float x, float y)
+	{
+		Camera camera = MusicCamera(x, y);
 		HUD hud = Obj("HUD", camera.transform).AddComponent<HUD>();
 		hud.life = new Texture("life");
 		return camera;
