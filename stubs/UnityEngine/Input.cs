@@ -3,12 +3,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Space, Escape, A, D, P, S, W, UpArrow, DownArrow, RightArrow, LeftArrow, KeypadEnter, Return }
+	public enum KeyCode { None, Space, Escape, A, D, P, S, W, UpArrow, DownArrow, RightArrow, LeftArrow, KeypadEnter }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}

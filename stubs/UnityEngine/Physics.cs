@@ -8,7 +8,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger = true;
 		internal bool Counts { get { return enabled && !destroyed && go.activeInHierarchy; } }
 		// The world rect that the collider covers (a sphere: its bounding square).
 		internal virtual Rect Bounds { get { return new Rect(); } }

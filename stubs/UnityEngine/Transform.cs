@@ -1,10 +1,9 @@
 // A stand-in for Unity's engine: Transform, in x, y and z without rotation (Orthello keeps a sprite's rotation itself).
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal List<Transform> children = new List<Transform>();
 		internal Transform _parent;
@@ -61,6 +60,5 @@ namespace UnityEngine
 			return null;
 		}
 		public Vector3 TransformDirection(Vector3 direction) { return direction; }
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 }
