@@ -36,6 +36,8 @@ public static class Program
 		string scene = "Loading", data = "savedata";
 		int seed = 1, i = 0;
 		bool android = false, promo = false;
+		Screen.width = 1280;
+		Screen.height = 800;
 		for (; i < args.Length && args[i].StartsWith("--"); i++)
 		{
 			switch (args[i])
@@ -53,7 +55,6 @@ public static class Program
 				default: throw new ArgumentException("unknown option " + args[i]);
 			}
 		}
-		if (!args.Any(a => a == "--size")) { Screen.width = 1280; Screen.height = 800; }
 
 		Runtime.Reset();
 		OT.Reset();

@@ -65,11 +65,18 @@ public static partial class Scenes
 
 	static GameObject MenuMusicPrefab()
 	{
-		AudioSource music = Obj("MenuMusica").AddComponent<AudioSource>();
-		music.clip = new AudioClip("menumusic", 120);
+		GameObject music = Obj("MenuMusica");
+		Music(music, "menumusic");
+		return music;
+	}
+
+	// A looping tune that starts when its object wakes.
+	static void Music(GameObject go, string clip)
+	{
+		AudioSource music = go.AddComponent<AudioSource>();
+		music.clip = new AudioClip(clip, 120);
 		music.loop = true;
 		music.playOnAwake = true;
-		return music.gameObject;
 	}
 
 	// The Map: a root with MapBehaviour whose first child holds the countries, each an OTSprite with CountryBehaviour
@@ -107,10 +114,7 @@ public static partial class Scenes
 	static Camera MusicCamera(float x, float y)
 	{
 		Camera camera = MainCamera(x, y);
-		AudioSource music = camera.gameObject.AddComponent<AudioSource>();
-		music.clip = new AudioClip("levelmusic", 120);
-		music.loop = true;
-		music.playOnAwake = true;
+		Music(camera.gameObject, "levelmusic");
 		return camera;
 	}
 
