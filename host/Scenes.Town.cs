@@ -31,7 +31,7 @@ public static partial class Scenes
 		Camera camera = RunLevel();
 		camera.gameObject.AddComponent<ForrestInit>();
 
-		GameObject bear = Enemy("Bear", 200, 200, new OTAnimation("BearArm").Frameset("punch", 8, "slap 1", "slap 2", "slap 3", "slap 4"));
+		GameObject bear = Enemy("Bear", 200, 300, new OTAnimation("BearArm").Frameset("punch", 8, "slap 1", "slap 2", "slap 3", "slap 4"));
 		bear.AddComponent<BearController>();
 		Prototype(bear);
 		// A tree: the agent lands on its crown, out of reach of a run on the pavement, within a jump's.

@@ -25,6 +25,17 @@ public class MapTests
 		Assert.Matches(new Regex("\\] Map\n  button \"\" BackButton\nstopped in Map"), output);
 	}
 
+	// After the city menu's back button the next city chosen shows its own records: Lyon's and Barcelona's are the 14th and 7th, Spain the 4th country.
+	[Fact]
+	public void ASecondCityChosenInOneVisitShowsItsOwnRecords()
+	{
+		string data = Save(("recordtimesTown", 14, "75.5"), ("recordtimesForrest", 7, "42"), ("CountriesLocked", 3, "false"));
+		string output = Play.Run(data, "--scene", "Map", "tap", "Paris", "tap", "Lyon", "wait", "3", "tap", CityBack, "wait", "2",
+			"tap", "Madrid", "wait", "1", "tap", "Barcelona", "wait", "3");
+		InOrder(output, "label \"Time Records\" RecordStyle\n  label \"1:15\" RecordStyle\n  label \"-\"",
+			"label \"Time Records\" RecordStyle\n  label \"-\" RecordStyle\n  label \"0:42\"");
+	}
+
 	[Fact]
 	public void MapDragsAndZoomsWithinItsBounds()
 	{

@@ -54,6 +54,18 @@ public class TownTests
 		Assert.InRange(Times(data, record).Single(t => t > 0), 30f, 45f);
 	}
 
+	// The first bear in the forrest is shot as it comes: it is stunned, then down, and the save counts it once.
+	[Fact]
+	public void TheTazersDartStunsABearInTheForrestAndTheSaveCountsItOnce()
+	{
+		string data = Play.SaveWith(("forestplayed", "true"));
+		string output = Level(data, "ForrestButton", "key", "D", "150", "key", "Space", "1", "wait", "60", "show", "Body", "wait", "40", "show", "Body",
+			"key", "Escape", "1", "click", "MainMenuButton", "wait", "1");
+		Assert.Matches(@"Body at .* frameset tazzed [\s\S]*Body at .* frameset dead ", output);
+		Assert.Contains("Loaded level MainMenu", output);
+		Assert.Equal("1", Play.Saved(data, "stunnedEnemies"));
+	}
+
 	[Fact]
 	public void TheJoystickDraggedRightRunsAndTheJumpTextureJumps()
 	{

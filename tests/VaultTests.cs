@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using Xunit;
 
 // The two vault levels, entered from Paris on the Map with the introduction seen. Each run has the default seed, so the
@@ -113,6 +114,19 @@ public class VaultTests
 		Assert.Equal("1", Play.Saved(data, "MissionsCompleted"));
 		// Paris's vault record on the Map: the two vaults' times.
 		Assert.Matches(@"label ""0:\d\d"" RecordStyle", Play.Run(data, "--scene", "Map", "tap", "Paris", "tap", "Paris", "wait", "2"));
+	}
+
+	// Vault1's win sets Paris's vault record aside; a lost Vault2 puts it back, and it stays through the lose screen's button.
+	[Fact]
+	public void ALostVault2KeepsTheCitysSavedVaultRecord()
+	{
+		string data = NewSave();
+		XDocument save = XDocument.Load(Play.SavePath(data));
+		save.Descendants("recordtimesVault").First().Elements().ElementAt(12).Value = "16";
+		save.Save(Play.SavePath(data));
+		string output = Play.Run(data, ToVault2().Concat(new[] { "key", "Space", "wait", "130", "click", "MainMenuButton", "wait", "1" }).ToArray());
+		Assert.True(output.IndexOf("youlose") < output.IndexOf("Loaded level MainMenu"), output);
+		Assert.Equal("16", XDocument.Load(Play.SavePath(data)).Descendants("recordtimesVault").First().Elements().ElementAt(12).Value);
 	}
 
 	[Fact]

@@ -373,8 +373,12 @@ public class Mulos : MonoBehaviour {
 		}
 		else if(gameover && menuappear)
 		{
-			GameObject.Find("SaveManager").GetComponent<DataSOurce>().recordtimesVault[GameObject.Find("SaveManager").GetComponent<DataSOurce>().index] = GameObject.Find("SaveManager").GetComponent<DataSOurce>().tempvault1;
-			GameObject.Find("SaveManager").GetComponent<DataSOurce>().tempvault1 = 0;
+			if(!saved)
+			{
+				GameObject.Find("SaveManager").GetComponent<DataSOurce>().recordtimesVault[GameObject.Find("SaveManager").GetComponent<DataSOurce>().index] = GameObject.Find("SaveManager").GetComponent<DataSOurce>().tempvault1;
+				GameObject.Find("SaveManager").GetComponent<DataSOurce>().tempvault1 = 0;
+				saved = true;
+			}
 			GameObject.Find("PauseMenu").GetComponent<PauseMenu>().lose = true;
 		}
 		else

@@ -100,8 +100,8 @@ public class BearController : MonoBehaviour {
 	private void death() {
 		Transform bg = this.transform.GetChild(0);
 		Destroy(this.GetComponent<BoxCollider>());
-		GameObject.Find("SaveManager").GetComponent<DataSOurce>().stunnedEnemies ++;
 		if (bg.GetComponent<OTAnimatingSprite>().animationFrameset != "dead") {
+			GameObject.Find("SaveManager").GetComponent<DataSOurce>().stunnedEnemies ++;
 			bg.GetComponent<OTAnimatingSprite>().PlayOnce("dead");
 			bg.GetComponent<OTAnimatingSprite>().size += new Vector2(65F,40F);
 			this.transform.position = new Vector3(this.transform.position.x,GameObject.Find("Pavement").transform.position.y + 30F,this.transform.position.z);

@@ -174,6 +174,7 @@ public class MapBehaviour : MonoBehaviour
 				GameObject.Find ("SaveManager").GetComponent<DataSOurce>().city = string.Empty;
 	
 				oncity = false;
+				loaded = false;
 			}
 			
 			int size = RecordStyle.fontSize;
