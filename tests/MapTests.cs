@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Xml.Linq;
 using Xunit;
 
 public class MapTests
@@ -12,7 +11,7 @@ public class MapTests
 	public void MapSelectsFranceThenOpensParisWithItsRecordsAndDescription()
 	{
 		// Paris is the 12th city: DataSOurce keeps its records at index 12.
-		string data = Save(("recordtimesTown", 12, "65"));
+		string data = Play.SaveWithItems(("recordtimesTown", 12, "65"));
 		string output = Play.Run(data, "--scene", "Map", "wait", "1", "tap", "London", "tap", "London", "show", "Edinburgh", "show", "Marseille",
 			"tap", "Paris", "show", "Marseille", "tap", "Paris", "wait", "1", "click", "Current City:\\nParis\\nDescription", "wait", "1",
 			"tap", CityBack, "wait", "1", "tap", CityBack, "wait", "1");
@@ -29,7 +28,7 @@ public class MapTests
 	[Fact]
 	public void ASecondCityChosenInOneVisitShowsItsOwnRecords()
 	{
-		string data = Save(("recordtimesTown", 14, "75.5"), ("recordtimesForrest", 7, "42"), ("CountriesLocked", 3, "false"));
+		string data = Play.SaveWithItems(("recordtimesTown", 14, "75.5"), ("recordtimesForrest", 7, "42"), ("CountriesLocked", 3, "false"));
 		string output = Play.Run(data, "--scene", "Map", "tap", "Paris", "tap", "Lyon", "wait", "3", "tap", CityBack, "wait", "2",
 			"tap", "Madrid", "wait", "1", "tap", "Barcelona", "wait", "3");
 		InOrder(output, "label \"Time Records\" RecordStyle\n  label \"1:15\" RecordStyle\n  label \"-\"",
@@ -72,20 +71,20 @@ public class MapTests
 		InOrder(output, "label \"Welcome Henry\\n", "label \"For your next mission you have to go through these cities:\\n- Paris <\\nAnd finally find what we need in this city :\\n- Brussels\\n",
 			"button \"Current City:\\nParis\\nDescription\" RecordStyle\n  button \"\" TownButton\n  button \"\" ForrestButton\n  button \"\" HighwayButton\n  button \"\" buttonstyle",
 			"Loaded level MainMenu");
-		Assert.Equal(new[] { "Paris", "Brussels", "", "", "" }, Items(data, "MissionCities"));
+		Assert.Equal(new[] { "Paris", "Brussels", "", "", "" }, Play.Items(data, "MissionCities"));
 	}
 
 	[Fact]
 	public void MissionMovesOnAfterAWonLevelOrWithAPassport()
 	{
 		// As the win button of a mission's level in Paris leaves the save.
-		string data = Save(("MissionCities", 0, "Paris"), ("MissionCities", 1, "Brussels"), ("nextCity", -1, "true"), ("showinfo", -1, "1"));
+		string data = Play.SaveWithItems(("MissionCities", 0, "Paris"), ("MissionCities", 1, "Brussels"), ("nextCity", -1, "true"), ("showinfo", -1, "1"));
 		string output = Play.Run(data, "--scene", "MissionMap", "wait", "1", "click", "buttonstyle", "wait", "1");
 		InOrder(output, "- Paris\\nAnd finally find what we need in this city :\\n- Brussels <\\n", "button \"- FIRST CLIMB\\nTHE WALL.\" RecordStyle");
 		Assert.Equal("Brussels", Play.Saved(data, "LastCity"));
-		Assert.Equal("false", Items(data, "CountriesLocked")[6]);
+		Assert.Equal("false", Play.Items(data, "CountriesLocked")[6]);
 
-		data = Save(("Passports", -1, "1"));
+		data = Play.SaveWithItems(("Passports", -1, "1"));
 		output = Play.Run(data, "--scene", "MissionMap", "wait", "1", "click", "buttonstyle", "wait", "1", "click", "passport", "wait", "1");
 		InOrder(output, "- Brussels\\n", "Loaded level MissionMap", "- Brussels <\\n");
 		Assert.Equal("Brussels", Play.Saved(data, "LastCity"));
@@ -101,24 +100,5 @@ public class MapTests
 			Assert.True(found >= 0, "missing, in order: " + part + "\n" + output);
 			at = found + part.Length;
 		}
-	}
-
-	// A new save with some values set: a field (index -1) or an item of an array field.
-	static string Save(params (string field, int index, string value)[] values)
-	{
-		string data = Play.SaveWith();
-		XDocument save = XDocument.Load(Play.SavePath(data));
-		foreach (var (field, index, value) in values)
-		{
-			XElement e = save.Descendants(field).First();
-			(index < 0 ? e : e.Elements().ElementAt(index)).Value = value;
-		}
-		save.Save(Play.SavePath(data));
-		return data;
-	}
-
-	static string[] Items(string data, string field)
-	{
-		return XDocument.Load(Play.SavePath(data)).Descendants(field).First().Elements().Select(e => e.Value).ToArray();
 	}
 }

@@ -22,11 +22,26 @@ static class Play
 	// A save made by a first run, with some values set as the game would have left them.
 	public static string SaveWith(params (string field, string value)[] values)
 	{
+		return SaveWithItems(values.Select(v => (v.field, -1, v.value)).ToArray());
+	}
+
+	// A new save with some values set: a field (index -1) or an item of an array field.
+	public static string SaveWithItems(params (string field, int index, string value)[] values)
+	{
 		string data = NewData();
 		Run(data, "--scene", "InitialMenu", "wait", "1");
 		XDocument save = XDocument.Load(SavePath(data));
-		foreach (var (field, value) in values) save.Descendants(field).First().Value = value;
+		foreach (var (field, index, value) in values)
+		{
+			XElement e = save.Descendants(field).First();
+			(index < 0 ? e : e.Elements().ElementAt(index)).Value = value;
+		}
 		save.Save(SavePath(data));
 		return data;
+	}
+
+	public static string[] Items(string data, string field)
+	{
+		return XDocument.Load(SavePath(data)).Descendants(field).First().Elements().Select(e => e.Value).ToArray();
 	}
 }

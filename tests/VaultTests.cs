@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Xml.Linq;
 using Xunit;
 
 // The two vault levels, entered from Paris on the Map with the introduction seen. Each run has the default seed, so the
@@ -120,13 +119,10 @@ public class VaultTests
 	[Fact]
 	public void ALostVault2KeepsTheCitysSavedVaultRecord()
 	{
-		string data = NewSave();
-		XDocument save = XDocument.Load(Play.SavePath(data));
-		save.Descendants("recordtimesVault").First().Elements().ElementAt(12).Value = "16";
-		save.Save(Play.SavePath(data));
+		string data = Play.SaveWithItems(("vaultplayed", -1, "true"), ("recordtimesVault", 12, "16"));
 		string output = Play.Run(data, ToVault2().Concat(new[] { "key", "Space", "wait", "130", "click", "MainMenuButton", "wait", "1" }).ToArray());
 		Assert.True(output.IndexOf("youlose") < output.IndexOf("Loaded level MainMenu"), output);
-		Assert.Equal("16", XDocument.Load(Play.SavePath(data)).Descendants("recordtimesVault").First().Elements().ElementAt(12).Value);
+		Assert.Equal("16", Play.Items(data, "recordtimesVault")[12]);
 	}
 
 	[Fact]
