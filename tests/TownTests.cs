@@ -66,6 +66,18 @@ public class TownTests
 		Assert.Equal("1", Play.Saved(data, "stunnedEnemies"));
 	}
 
+	// Bad guys (bears) shot, landed on or run into leave the spawner's count when they go (one landed on is summoned further on):
+	// it counts as many as walk.
+	[Theory]
+	[InlineData("forestplayed", "ForrestButton", typeof(BearController), "key D 150 key Space 1")]
+	[InlineData("townplayed", "TownButton", typeof(BadGuyController), "wait 60 key Space 1")]
+	[InlineData("townplayed", "TownButton", typeof(BadGuyController), "wait 160 key W 1 wait 60")]
+	public void EnemiesGoneLeaveTheSpawnersCount(string played, string button, System.Type enemy, string first)
+	{
+		Level(Play.SaveWith((played, "true"), ("CostumeLifes", "20")), button, first.Split(' ').Concat(new[] { "key", "D", "900" }).ToArray());
+		Assert.Equal(Object.FindObjectsOfType(enemy).Length, Camera.main.GetComponent<BadGuysInstaniate>().CurBadGuys);
+	}
+
 	[Fact]
 	public void TheJoystickDraggedRightRunsAndTheJumpTextureJumps()
 	{

@@ -52,6 +52,7 @@ public class BearController : MonoBehaviour {
 	{
 		if (Time.time - timedown >= 2.0F) {
 			GameObject.Find("character").GetComponent<AgentController>().tmpignore = "";
+			Camera.mainCamera.GetComponent<BadGuysInstaniate>().CurBadGuys --;
 			Destroy (this.transform.gameObject);
 		} else {
 			if (Time.time - timedown >= flashtemp) {
@@ -72,6 +73,7 @@ public class BearController : MonoBehaviour {
 		GameObject badguy = OT.CreateObject("Bear");
 		badguy.name = this.name + "b";
 		badguy.transform.position = new Vector3 (this.transform.position.x + 1000.0F, this.transform.position.y, this.transform.position.z); 
+		Camera.mainCamera.GetComponent<BadGuysInstaniate>().CurBadGuys ++;
 	}
 
 	void OnTriggerEnter(Collider col)

@@ -91,6 +91,7 @@ public class BadGuyController : MonoBehaviour {
 		if (Time.time - timedown >= 2)
 		{
 			GameObject.Find("character").GetComponent<AgentController>().tmpignore = string.Empty;
+			Camera.mainCamera.GetComponent<BadGuysInstaniate>().CurBadGuys -= 1;
 			Destroy(transform.gameObject);
 		}
 		else if (Time.time - timedown >= flashtemp)
@@ -115,6 +116,7 @@ public class BadGuyController : MonoBehaviour {
 		GameObject klon = OT.CreateObject("BadGuy");		
 		klon.name = this.name + "b";
 		klon.transform.position = new Vector3(this.transform.position.x + 1000, this.transform.position.y, this.transform.position.z);	
+		Camera.mainCamera.GetComponent<BadGuysInstaniate>().CurBadGuys++;
 	}
 	
 	void OnTriggerEnter(Collider col)
@@ -187,7 +189,6 @@ public class BadGuyController : MonoBehaviour {
 		if (child.GetComponent<OTAnimatingSprite>().animationFrameset != "tazzed")
 		{
 			Destroy(this.transform.GetChild(1).transform.gameObject);
-			Camera.mainCamera.GetComponent<BadGuysInstaniate>().CurBadGuys -= 1;
 			child.GetComponent<OTAnimatingSprite>().PlayOnce("tazzed");
 		}
 	  	
