@@ -46,6 +46,28 @@ public class HighwayTests
 		Assert.InRange(places[1].x, -290, -260);
 	}
 
+	// Turned back before the bike reaches the next lane, it goes back all the way to its lane: from the right, then from the left.
+	[Fact]
+	public void ALaneChangeTurnedBackSoonBringsTheBikeBackToItsLane()
+	{
+		string output = Ride(Save(), new string[0], "key", "D", "1", "wait", "5", "key", "A", "1", "wait", "60", "show", "Character",
+			"key", "A", "1", "wait", "5", "key", "D", "1", "wait", "60", "show", "Character");
+		var places = Places(output, "Character");
+		Assert.InRange(places[0].x, -15, 0);
+		Assert.InRange(places[1].x, 0, 15);
+	}
+
+	// GAS pressed and released off the button, with the mouse or a finger: the gas is let go and the bike slows.
+	[Theory]
+	[InlineData("drag")]
+	[InlineData("touch", "--android")]
+	public void GasReleasedOffTheButtonSlowsTheBike(string press, params string[] options)
+	{
+		string output = Ride(Save(), options, press, "ShootButton", "-300", "0", "60", "show", "Character", "wait", "30", "show", "Character", "wait", "30", "show", "Character");
+		var places = Places(output, "Character");
+		Assert.True(places[2].y - places[1].y < places[1].y - places[0].y, output);
+	}
+
 	[Fact]
 	public void ACivilianCarThatHitsTheBikeCostsALifeAndSlowsIt()
 	{

@@ -3,6 +3,8 @@ using UnityEngine;
 public class ButtonBehaviour : MonoBehaviour {
 	private GUITexture jumptexture;
 	private GUITexture shoottexture;
+	private int jumpfinger;
+	private int shootfinger;
 	public bool jump;
 	public bool shoot;
 	// Use this for initialization
@@ -41,16 +43,22 @@ public class ButtonBehaviour : MonoBehaviour {
 					if (jumptexture.HitTest(touch.position)) {
 							if (touch.phase == TouchPhase.Began) {
 								jump = true;
+								jumpfinger = touch.fingerId;
 							} else if (touch.phase == TouchPhase.Ended) {
 								jump = false;
 							}
+					} else if (touch.phase == TouchPhase.Ended && touch.fingerId == jumpfinger) {
+							jump = false;
 					}
 					if (shoottexture.HitTest(touch.position)) {
 							if (touch.phase == TouchPhase.Began) {
 								shoot = true;
+								shootfinger = touch.fingerId;
 							} else if (touch.phase == TouchPhase.Ended) {
 								shoot = false;
 							}
+					} else if (touch.phase == TouchPhase.Ended && touch.fingerId == shootfinger) {
+							shoot = false;
 					}
 				}
 					
@@ -65,12 +73,8 @@ public class ButtonBehaviour : MonoBehaviour {
 					}
 			}
 			if (Input.GetMouseButtonUp(0)) {
-					if (jumptexture.HitTest(Input.mousePosition)) {
-						jump = false;
-					}
-					if (shoottexture.HitTest(Input.mousePosition)) {
-						shoot = false;
-					}
+					jump = false;
+					shoot = false;
 			}
 		}
 	

@@ -100,6 +100,7 @@ public class AgentBike : MonoBehaviour {
 					if (ChangeLane(-1)){
 						moveDirX = -1.5f;
 						wasLeft = true;
+						wasRight = false;
 					}
 				}
 				else
@@ -109,6 +110,7 @@ public class AgentBike : MonoBehaviour {
 						if (ChangeLane(1)){
 							moveDirX = 1.5f;
 							wasRight = true;
+							wasLeft = false;
 						}
 					}
 					else
