@@ -82,6 +82,7 @@ public static class Program
 				case "tap": Press(Target(args[i++]), 0, 0, 0, android); break;
 				case "drag": Press(Target(args[i++]), Number(args[i++]), Number(args[i++]), int.Parse(args[i++]), false); break;
 				case "touch": Press(Target(args[i++]), Number(args[i++]), Number(args[i++]), int.Parse(args[i++]), true); break;
+				case "pinch": Pinch(Target(args[i++]), Number(args[i++]), int.Parse(args[i++]), int.Parse(args[i++])); break;
 				case "key":
 					KeyCode key = Enum.Parse<KeyCode>(args[i++]);
 					int n = 1;
@@ -149,6 +150,19 @@ public static class Program
 		Input.mouseHeld = false;
 		if (touch) Input.touches = new[] { new Touch { position = Input.mousePosition, phase = TouchPhase.Ended } };
 		Frame();
+		Input.touches = new Touch[0];
+	}
+
+	// Two fingers, 100 pixels apart across a point: put down, spread by d more over n frames (closed for d < 0), held still for w frames, lifted.
+	static void Pinch(Vector3 at, float d, int n, int w)
+	{
+		for (int k = 0; k <= n + w + 1; k++)
+		{
+			Vector3 half = new Vector3(50 + d * Math.Min(k, n) / Math.Max(n, 1) / 2, 0, 0);
+			TouchPhase phase = k == 0 ? TouchPhase.Began : k > n + w ? TouchPhase.Ended : k > n ? TouchPhase.Stationary : TouchPhase.Moved;
+			Input.touches = new[] { new Touch { position = at - half, phase = phase }, new Touch { position = at + half, phase = phase, fingerId = 1 } };
+			Frame();
+		}
 		Input.touches = new Touch[0];
 	}
 

@@ -48,6 +48,14 @@ public class MapTests
 			"Main Camera at (-292.0, -189.0, -1000.0)", "button \"Current City:\\nParis\\nDescription\" RecordStyle");
 	}
 
+	// On a phone two fingers spread over five frames zoom in a step a frame, and held still after it zoom no more.
+	[Fact]
+	public void APinchZoomsWhileTheFingersSpreadOnly()
+	{
+		Play.Run(Play.NewData(), "--android", "--scene", "Map", "wait", "1", "pinch", "640,400", "200", "5", "30");
+		Assert.Equal(0.5f, OT.view.zoom, 3);
+	}
+
 	[Fact]
 	public void TownButtonGoesThroughTheIntroOnlyTheFirstTime()
 	{

@@ -92,6 +92,7 @@ public class MapBehaviour : MonoBehaviour
 					{
 						zoomOut = true;
 					}
+					prevdistance = Vector2.Distance(Input.GetTouch(0).position, Input.GetTouch(1).position);
 					
 				}
 				else
