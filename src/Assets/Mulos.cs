@@ -214,7 +214,7 @@ public class Mulos : MonoBehaviour {
 
 					GetComponent<AudioSource>().Play();
 
-					temp = (int)curNumber;
+					temp = curNumber;
 					myseq[index] = curNumber;
 					ChangeNUM(curNumber);
 

@@ -103,8 +103,8 @@ public class Achievments : MonoBehaviour {
 			if (Textstyle.fontSize == 100)
 			{
 				string maxstring = "Documents Stolen: \n" + Documents;
-				if(maxstring.Length < "Microchips Stolen: \n".Length+Microchips.ToString().Length){maxstring = "Microchips Stolen: \n"+Microchips;}
-				else{if(maxstring.Length < "Codes Stolen: \n".Length+Codes.ToString().Length){maxstring = "Codes Stolen: \n" + Codes;}
+				if(maxstring.Length < "Microchips Stolen: \n".Length+Microchips.Length){maxstring = "Microchips Stolen: \n"+Microchips;}
+				else{if(maxstring.Length < "Codes Stolen: \n".Length+Codes.Length){maxstring = "Codes Stolen: \n" + Codes;}
 				}
 				
 				while( 0.2f * Screen.height < Textstyle.CalcHeight(new GUIContent(maxstring), 0.7f * Screen.width))
@@ -151,7 +151,7 @@ public class Achievments : MonoBehaviour {
 			if (Textstyle.fontSize == 100)
 			{
 				string maxstring1 = "Money Collected: \n" + Money;
-				if(maxstring1.Length < "Gadgets Bought: \n".Length + Gadgets.ToString().Length){maxstring1 = "Gadgets Bought: \n" + Gadgets;}
+				if(maxstring1.Length < "Gadgets Bought: \n".Length + Gadgets.Length){maxstring1 = "Gadgets Bought: \n" + Gadgets;}
 				
 				while( 0.2f * Screen.height < Textstyle.CalcHeight(new GUIContent(maxstring1), 0.7f * Screen.width))
 				{

@@ -134,18 +134,18 @@ public class AgentController : MonoBehaviour
 				//If he is facing right and just pressed on the button
 				if (isRight) {
 					//If the aniframeset isn't run yet, it will restart so you keep the position you are in the air
-					if (((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).animationFrameset != "Run") {
-						((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).animationFrameset = "Run";
-						((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).flipHorizontal = false;
+					if (transform.GetComponent<OTAnimatingSprite> ().animationFrameset != "Run") {
+						transform.GetComponent<OTAnimatingSprite> ().animationFrameset = "Run";
+						transform.GetComponent<OTAnimatingSprite> ().flipHorizontal = false;
 					}
 					//that means he is going right
 					moveDirX = 1;
 					wasmovingRight = true;
 					wasmovingLeft = false;
 				} else if (isLeft) {
-					if (((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).animationFrameset != "Run") {
-						((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).animationFrameset = "Run";
-						((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).flipHorizontal = true;
+					if (transform.GetComponent<OTAnimatingSprite> ().animationFrameset != "Run") {
+						transform.GetComponent<OTAnimatingSprite> ().animationFrameset = "Run";
+						transform.GetComponent<OTAnimatingSprite> ().flipHorizontal = true;
 					}
 					//that means he is going left
 					moveDirX = -1;
@@ -155,7 +155,7 @@ public class AgentController : MonoBehaviour
 					//if he doesn't move anymore and he still was moving
 					if (isLeft == false && isRight == false) {
 						if (!Jump) {
-							((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).animationFrameset = "Idle";
+							transform.GetComponent<OTAnimatingSprite> ().animationFrameset = "Idle";
 						}
 						//he stands still
 						moveDirX = 0;
@@ -449,11 +449,11 @@ public class AgentController : MonoBehaviour
 			if (!GetComponent<OTAnimatingSprite> ().isPlaying) {
 				if (Input.GetKey (KeyCode.D) || Input.GetKey (KeyCode.RightArrow)) {
 					GetComponent<OTAnimatingSprite> ().animationFrameset = "Run";
-					((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).flipHorizontal = false;
+					transform.GetComponent<OTAnimatingSprite> ().flipHorizontal = false;
 					GetComponent<OTAnimatingSprite> ().Resume ();
 				} else if (Input.GetKey (KeyCode.A) || Input.GetKey (KeyCode.LeftArrow)) {
 					GetComponent<OTAnimatingSprite> ().animationFrameset = "Run";
-					((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).flipHorizontal = true;
+					transform.GetComponent<OTAnimatingSprite> ().flipHorizontal = true;
 					GetComponent<OTAnimatingSprite> ().Resume ();
 				} else {
 					GetComponent<OTAnimatingSprite> ().animationFrameset = "Idle";
@@ -575,11 +575,11 @@ public class AgentController : MonoBehaviour
 		if (!GetComponent<OTAnimatingSprite>().isPlaying) {
 			if (Input.GetKey (KeyCode.D) || Input.GetKey (KeyCode.RightArrow)) {
 				GetComponent<OTAnimatingSprite>().animationFrameset = "Run";
-				((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).flipHorizontal = false;
+				transform.GetComponent<OTAnimatingSprite> ().flipHorizontal = false;
 				GetComponent<OTAnimatingSprite>().Resume();
 			} else if (Input.GetKey (KeyCode.A) || Input.GetKey (KeyCode.LeftArrow)) {
 				GetComponent<OTAnimatingSprite>().animationFrameset = "Run";
-				((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).flipHorizontal = true;
+				transform.GetComponent<OTAnimatingSprite> ().flipHorizontal = true;
 				GetComponent<OTAnimatingSprite>().Resume();
 			}else{
 				GetComponent<OTAnimatingSprite>().animationFrameset = "Idle";
@@ -616,11 +616,11 @@ public class AgentController : MonoBehaviour
 		if (col.name.IndexOf("Trap") == 0) {
 			if (Input.GetKey (KeyCode.D) || Input.GetKey (KeyCode.RightArrow)) {
 				GetComponent<OTAnimatingSprite>().animationFrameset = "Run";
-				((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).flipHorizontal = false;
+				transform.GetComponent<OTAnimatingSprite> ().flipHorizontal = false;
 				GetComponent<OTAnimatingSprite>().Resume();
 			} else if (Input.GetKey (KeyCode.A) || Input.GetKey (KeyCode.LeftArrow)) {
 				GetComponent<OTAnimatingSprite>().animationFrameset = "Run";
-				((OTAnimatingSprite)transform.GetComponent<OTAnimatingSprite> ()).flipHorizontal = true;
+				transform.GetComponent<OTAnimatingSprite> ().flipHorizontal = true;
 				GetComponent<OTAnimatingSprite>().Resume();
 			}else{
 				GetComponent<OTAnimatingSprite>().animationFrameset = "Idle";

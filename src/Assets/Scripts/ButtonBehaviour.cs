@@ -9,8 +9,8 @@ public class ButtonBehaviour : MonoBehaviour {
 	public bool shoot;
 	// Use this for initialization
 	void Start () {
-		jumptexture = (GUITexture)transform.GetChild(0).GetComponent("GUITexture");
-		shoottexture = (GUITexture)transform.GetChild(1).GetComponent("GUITexture");
+		jumptexture = transform.GetChild(0).GetComponent<GUITexture>();
+		shoottexture = transform.GetChild(1).GetComponent<GUITexture>();
 		jumptexture.pixelInset = new Rect(0, 0, Mathf.Max(Mathf.Min(0.1024F*Screen.width,0.13F*Screen.height), 75F), Mathf.Max(Mathf.Min(0.1024F*Screen.width,0.13F*Screen.height), 75F));
 		shoottexture.pixelInset = new Rect(0, 0, Mathf.Max(Mathf.Min(0.1024F*Screen.width,0.13F*Screen.height), 75F), Mathf.Max(Mathf.Min(0.1024F*Screen.width,0.13F*Screen.height), 75F));
 		transform.GetChild(0).GetChild(0).GetComponent<GUIText>().pixelOffset = new Vector2(Mathf.Max(Mathf.Min(0.1024F*Screen.width,0.13F*Screen.height), 75F)/2, Mathf.Max(Mathf.Min(0.1024F*Screen.width,0.13F*Screen.height), 75F)/2);

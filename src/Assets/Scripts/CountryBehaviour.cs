@@ -12,11 +12,11 @@ public class CountryBehaviour : MonoBehaviour
 	void Start ()
 	{
 		
-		sprite = this.transform.GetComponent<OTSprite> () as OTSprite;
+		sprite = this.transform.GetComponent<OTSprite> ();
 		
 		if (this.locked) {	
 			
-			locker = OT.CreateObject ("lock") as GameObject; 
+			locker = OT.CreateObject ("lock");
 			locker.transform.position = new Vector3 (transform.position.x, transform.position.y, locker.transform.position.z);
 			locker.GetComponent<OTSprite> ().depth = GetComponent<OTSprite> ().depth - 3;
 		} else {

@@ -26,24 +26,24 @@ public class MainMenu : MonoBehaviour {
     }
     void OnGUI()
     {
-		GUI.Label(new Rect((float)(Screen.width/30),(float)(Screen.height/30),(float)(Screen.width/1.5f),(float)(Screen.height/2)), logo);
+		GUI.Label(new Rect(Screen.width/30,Screen.height/30,Screen.width/1.5f,Screen.height/2), logo);
       
 
         // Make a fb connect as upper right control
 		
-        if (GUI.Button(new Rect(4*Screen.width/4 - Screen.width/6.5f, 0.5f*Screen.height/4 - Screen.height/10, (float)(Screen.width/6), (float)(Screen.height/5)), string.Empty, facebookbutton))
+        if (GUI.Button(new Rect(4*Screen.width/4 - Screen.width/6.5f, 0.5f*Screen.height/4 - Screen.height/10, Screen.width/6, Screen.height/5), string.Empty, facebookbutton))
         {
 			facebookaction();
         }
-        if(GUI.Button(new Rect(40, (float)(Screen.height/2 + Screen.height/9), (float)(Screen.width/4), (float)(Screen.height/9)), "- PLAY", GeneralButton))
+        if(GUI.Button(new Rect(40, Screen.height/2 + Screen.height/9, Screen.width/4, Screen.height/9), "- PLAY", GeneralButton))
         {
                 playaction();
         }
-        if(GUI.Button(new Rect(40, (Screen.height/2 + 2.5f*Screen.height/9), (float)(Screen.width/4), (float)(Screen.height/9)), "- ACHIEVMENTS", GeneralButton))
+        if(GUI.Button(new Rect(40, (Screen.height/2 + 2.5f*Screen.height/9), Screen.width/4, Screen.height/9), "- ACHIEVMENTS", GeneralButton))
         {
                 achievmentsshowroom();
         }
-        if(GUI.Button(new Rect(Screen.width - 10  - GeneralButton.CalcSize(new GUIContent("- QUIT")).x, Screen.height - 10 - GeneralButton.CalcSize(new GUIContent("- QUIT")).y, (float)(Screen.width/2), (float)(Screen.height/3.5f)), "- QUIT", GeneralButton))
+        if(GUI.Button(new Rect(Screen.width - 10  - GeneralButton.CalcSize(new GUIContent("- QUIT")).x, Screen.height - 10 - GeneralButton.CalcSize(new GUIContent("- QUIT")).y, Screen.width/2, Screen.height/3.5f), "- QUIT", GeneralButton))
         {
           Application.Quit();
         }

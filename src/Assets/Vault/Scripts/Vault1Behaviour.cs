@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Xml.Serialization;
 
 public class Vault1Behaviour : MonoBehaviour {
 	public int NumOfTiles = 25;
@@ -75,13 +74,13 @@ public class Vault1Behaviour : MonoBehaviour {
 
 
 
-		startpoint = startpointfinder(UnityEngine.Random.Range(0,2*(NumOfX+NumOfY)));
+		startpoint = startpointfinder(Random.Range(0,2*(NumOfX+NumOfY)));
 		
-		endpoint = startpointfinder(UnityEngine.Random.Range(0,2*(NumOfX+NumOfY)));
+		endpoint = startpointfinder(Random.Range(0,2*(NumOfX+NumOfY)));
 		
 		while((startpoint.x==endpoint.x && startpoint.y==endpoint.y) || (Mathf.Abs(startpoint.x-endpoint.x)<=2 && startpoint.y==endpoint.y) || (Mathf.Abs(startpoint.y-endpoint.y)<=2 && startpoint.x==endpoint.x))
 		{
-			endpoint = startpointfinder(UnityEngine.Random.Range(0,2*(NumOfX+NumOfY)));
+			endpoint = startpointfinder(Random.Range(0,2*(NumOfX+NumOfY)));
 		}
 		if(endpoint.x>NumOfX-1)
 		{
@@ -594,7 +593,7 @@ public class Vault1Behaviour : MonoBehaviour {
 			x=(int)(Mathf.Abs(startpoint.x-endpoint.x)/2);
 			if(startpoint.y <(NumOfY/2f))
 			{
-				y=(int)(NumOfY);
+				y=NumOfY;
 			}
 			else
 			{
@@ -606,7 +605,7 @@ public class Vault1Behaviour : MonoBehaviour {
 			y=(int)(Mathf.Abs(startpoint.y-endpoint.y)/2);
 			if(startpoint.x<(NumOfX/2F))
 			{
-				x=(int)(NumOfX);
+				x=NumOfX;
 			}
 			else
 			{

@@ -22,10 +22,10 @@ public class WallBehaviour : MonoBehaviour {
 	{
 		if(framecounter>=150)
 		{
-			if(curpot < potsnum && UnityEngine.Random.Range(0,100)>50)
+			if(curpot < potsnum && Random.Range(0,100)>50)
 			{
 				GameObject pot = OT.CreateObject("Pot");
-				pot.transform.position = new Vector3(player.transform.position.x+ UnityEngine.Random.Range(-150,150),player.transform.position.y+UnityEngine.Random.Range(600,3000),pot.transform.position.z);
+				pot.transform.position = new Vector3(player.transform.position.x+ Random.Range(-150,150),player.transform.position.y+Random.Range(600,3000),pot.transform.position.z);
 				curpot++;
 				pot.GetComponent<OTAnimatingSprite>().animationFrameset = "Fall";
 				pot.GetComponent<OTAnimatingSprite>().numberOfPlays = -1;
@@ -55,25 +55,25 @@ public class WallBehaviour : MonoBehaviour {
 
 		for(i = 0;i<maxnum-1;i++)
 		{
-			type=UnityEngine.Random.Range(0,3);
+			type=Random.Range(0,3);
 
 			while(prev==type)
 			{
-				type=UnityEngine.Random.Range(0,3);
+				type=Random.Range(0,3);
 			}
 			prev = type;
 			if(type == 0)
-				addwall(recalc(UnityEngine.Random.Range(-350,350),type),UnityEngine.Random.Range(OT.view.worldBounds.height/(2*maxnum)*(2*i),OT.view.worldBounds.height/(2*maxnum)*(2*i+1)),"balcony",i);
+				addwall(recalc(Random.Range(-350,350),type),Random.Range(OT.view.worldBounds.height/(2*maxnum)*(2*i),OT.view.worldBounds.height/(2*maxnum)*(2*i+1)),"balcony",i);
 			else if(type == 1)
-				addwall(recalc(UnityEngine.Random.Range(-400,400),type),UnityEngine.Random.Range(OT.view.worldBounds.height/(2*maxnum)*(2*i),OT.view.worldBounds.height/(2*maxnum)*(2*i+1)),"window",i);
+				addwall(recalc(Random.Range(-400,400),type),Random.Range(OT.view.worldBounds.height/(2*maxnum)*(2*i),OT.view.worldBounds.height/(2*maxnum)*(2*i+1)),"window",i);
 			else if(type == 2)
-				addwall(recalc(UnityEngine.Random.Range(-380,380),type),UnityEngine.Random.Range(OT.view.worldBounds.height/(2*maxnum)*(2*i),OT.view.worldBounds.height/(2*maxnum)*(2*i+1)),"bricks",i);
+				addwall(recalc(Random.Range(-380,380),type),Random.Range(OT.view.worldBounds.height/(2*maxnum)*(2*i),OT.view.worldBounds.height/(2*maxnum)*(2*i+1)),"bricks",i);
 		}
 
 		for(i=0;i<coinscount;i++)
 		{
 			Coin = OT.CreateObject("Coin");
-			Coin.transform.position = new Vector3(UnityEngine.Random.Range(-450,450),i*(OT.view.worldBounds.yMax-OT.view.worldBounds.yMin)/coinscount+ UnityEngine.Random.Range(-300,300),-2);
+			Coin.transform.position = new Vector3(Random.Range(-450,450),i*(OT.view.worldBounds.yMax-OT.view.worldBounds.yMin)/coinscount+ Random.Range(-300,300),-2);
 			Coin.name = "Coin-" + i.ToString();
 		}
 	}
