@@ -22,8 +22,7 @@ public class IDHunt : MonoBehaviour {
 	void OnGUI()
 	{
 		try{
-			var s=string.Empty;
-			s=name.Substring(0,index);
+			var s=name.Substring(0,index);
 			for(int i=0;i<name.Length-index;i++)
 			{
 				s+="_";

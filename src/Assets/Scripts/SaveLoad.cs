@@ -138,12 +138,11 @@ public class SaveLoad : MonoBehaviour
 	void Load()
 	{
 		LoadXML();
-		if (_data.ToString() != string.Empty)
+		if (_data != string.Empty)
 		{
 			myData = (UserData)DeserializeObject(_data);
 			for(int i = 0; i<50; i++)
 			{
-				GetComponent<DataSOurce>().TimesPlayedTown[i] = myData._iUser.TimesPlayedTown[i];
 				GetComponent<DataSOurce>().TimesPlayedTown[i] = myData._iUser.TimesPlayedTown[i];
 				GetComponent<DataSOurce>().TimesPlayedForrest[i] = myData._iUser.TimesPlayedForrest[i];
 				GetComponent<DataSOurce>().TimesPlayedWall[i] = myData._iUser.TimesPlayedWall[i];
@@ -200,34 +199,28 @@ public class SaveLoad : MonoBehaviour
 	{
 
 		UTF8Encoding encoding = new UTF8Encoding();
-		string constructedString = encoding.GetString(characters);
-		return (constructedString);
+		return encoding.GetString(characters);
 	}
 
 	private byte[] StringToUTF8ByteArray(string pXmlString)
 	{
 		UTF8Encoding encoding = new UTF8Encoding();
-		byte[] byteArray = encoding.GetBytes(pXmlString);
-		return byteArray;
+		return encoding.GetBytes(pXmlString);
 	}
 
 	private string SerializeObject(object pObject)
 	{
-		string XmlizedString = null;
 		MemoryStream memoryStream = new MemoryStream();
 		XmlSerializer xs = new XmlSerializer(typeof(UserData));
 		XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
 		xs.Serialize(xmlTextWriter, pObject);
-		memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
-		XmlizedString = UTF8ByteArrayToString(memoryStream.ToArray());
-		return XmlizedString;
+		return UTF8ByteArrayToString(memoryStream.ToArray());
 	}
 
 	private object DeserializeObject(string pXmlizedString)
 	{
 		XmlSerializer xs = new XmlSerializer(typeof(UserData));
 		MemoryStream memoryStream = new MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-		XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
 		return xs.Deserialize(memoryStream);
 	}
 
@@ -252,9 +245,8 @@ public class SaveLoad : MonoBehaviour
 	{
 
 		StreamReader r = File.OpenText(_FileLocation +"/"+_FileName);
-		string _info = r.ReadToEnd();
+		_data = r.ReadToEnd();
 		r.Close();
-		_data =_info;
 
 	}
 
