@@ -3,7 +3,7 @@ using UnityEngine;
 public class Tazer : MonoBehaviour 
 {
 	public float speed = 1500, distance = 1000;
-	private float initialdist;
+	private float initialx;
 	private GameObject player;
 	private string badguystring;
 	private int dir;
@@ -33,14 +33,14 @@ public class Tazer : MonoBehaviour
 			transform.position = new Vector3(player.transform.position.x + player.GetComponent<OTAnimatingSprite>().size.x/2 ,player.transform.position.y +80,0);
 		}
 		//remember the position the tazer was fired from
-		initialdist = transform.position.x;
+		initialx = transform.position.x;
 	}
 	
 	// Update is called once per frame
 	void Update () 
 	{
 		//if the tazer hasn't fly for 1000 units, make it fly
-		if(Mathf.Abs(transform.position.x - initialdist) < 1000f)
+		if(Mathf.Abs(transform.position.x - initialx) < distance)
 		{
 			transform.position += new Vector3(dir*speed*Time.deltaTime,0,0);
 		}
