@@ -19,7 +19,7 @@ public class Mulos : MonoBehaviour {
 	private int counter = 0;
 	private int dir;
 	private int index;
-	private bool gurnaei;
+	private bool turning;
 	private bool correct = false;
 	private bool gameover = false;
 	private bool win = false;
@@ -127,7 +127,7 @@ public class Mulos : MonoBehaviour {
 			UpdatePointer();
 		
 			//Decide Rotation
-			if(Mathf.Abs(mov.x) > 5 || Mathf.Abs(mov.y) > 5 && gurnaei)
+			if(Mathf.Abs(mov.x) > 5 || Mathf.Abs(mov.y) > 5 && turning)
 			{
 				if(Mathf.Abs(mov.x) > Mathf.Abs(mov.y))
 				{
@@ -192,7 +192,7 @@ public class Mulos : MonoBehaviour {
 			}
 			
 			//Direction Rotate * Sensitivity
-			if(gurnaei && !GetComponent<AudioSource>().isPlaying)
+			if(turning && !GetComponent<AudioSource>().isPlaying)
 			{
 				curNumber = (int)(sprite.rotation /(360/Numbers));
 				sprite.rotation += rotspeed * dir;
@@ -241,7 +241,7 @@ public class Mulos : MonoBehaviour {
 		if(Input.GetKeyDown(KeyCode.D) || Input.GetKeyDown(KeyCode.RightArrow) || Right)
 		{
 			Right = false;
-			if(index < 3 && gurnaei == false)
+			if(index < 3 && turning == false)
 			{
 				index++;
 				ChangeNUM(curNumber);
@@ -250,7 +250,7 @@ public class Mulos : MonoBehaviour {
 		if(Input.GetKeyDown(KeyCode.A) || Input.GetKeyDown(KeyCode.LeftArrow) || Left)
 		{
 			Left = false;
-			if(index > 0 && gurnaei == false)
+			if(index > 0 && turning == false)
 			{
 				index--;
 				ChangeNUM(curNumber);
@@ -266,7 +266,7 @@ public class Mulos : MonoBehaviour {
 	{
 		if (Input.GetMouseButton(0))
 		{
-			gurnaei = true;
+			turning = true;
 			
 			//Calculate Screen Drag
 			if(prev != new Vector3 (-1000,-1000,-1000))
@@ -290,7 +290,7 @@ public class Mulos : MonoBehaviour {
 		}
 		else
 		{
-			gurnaei = false;
+			turning = false;
 			dir = 0;
 			mov = new Vector3(0,0,0);
 			prev = new Vector3 (-1000,-1000,-1000);
@@ -299,7 +299,7 @@ public class Mulos : MonoBehaviour {
 	
 	public void OnMouseExitOT(OTObject owner)
 	{
-		gurnaei = false;
+		turning = false;
 		dir =0;
 		mov = new Vector3 (0,0,0);
 		prev = new Vector3 (-1000,-1000,-1000);
@@ -413,18 +413,18 @@ public class Mulos : MonoBehaviour {
 			}
 			
 			//Time Timer
-			GUIStyle TImer = new GUIStyle();
-			TImer.font = fontsf;
-			TImer.fontSize = 80;
-			TImer.fontStyle = FontStyle.Bold;
-			TImer.normal.textColor = Color.green;
+			GUIStyle timerstyle = new GUIStyle();
+			timerstyle.font = fontsf;
+			timerstyle.fontSize = 80;
+			timerstyle.fontStyle = FontStyle.Bold;
+			timerstyle.normal.textColor = Color.green;
 			if(timer>0)
 			{
-				GUI.Label(new Rect(Screen.width -100, 10, 100,100),((int)timer).ToString(), TImer);
+				GUI.Label(new Rect(Screen.width -100, 10, 100,100),((int)timer).ToString(), timerstyle);
 			}
 			else
 			{
-				GUI.Label(new Rect(Screen.width -100, 10, 100,100),"0", TImer);
+				GUI.Label(new Rect(Screen.width -100, 10, 100,100),"0", timerstyle);
 			}
 		}
 		

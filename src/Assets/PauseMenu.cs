@@ -45,8 +45,8 @@ public class PauseMenu : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		int tempexp;
-		int tempexp2;
+		int documents;
+		int codes;
 		
 		if(!win && !lose && !proceed)
 		{
@@ -56,24 +56,24 @@ public class PauseMenu : MonoBehaviour {
 				//Money Collected Shown
 				if(Application.loadedLevelName != "Vault1" && Application.loadedLevelName != "Vault2")
 				{
-					int tempco = 0;
+					int coins = 0;
 					//Based on level will get amount of coins recieved
 					if(Application.loadedLevelName == "Town" || Application.loadedLevelName == "forrest")
 					{
-						tempco = GameObject.Find("character").GetComponent<AgentController>().currentCoins;
+						coins = GameObject.Find("character").GetComponent<AgentController>().currentCoins;
 					}
 					else if(Application.loadedLevelName == "Wall")
 					{
-						tempco = GameObject.Find("Character").GetComponent<Armature>().currentCoins;
+						coins = GameObject.Find("Character").GetComponent<Armature>().currentCoins;
 					}
 					else if(Application.loadedLevelName == "Highway")
 					{
-						tempco = GameObject.Find("Character").GetComponent<AgentBike>().currentCoins;
+						coins = GameObject.Find("Character").GetComponent<AgentBike>().currentCoins;
 					}
 
 		
-					GUI.Label(new Rect(Screen.width/8+30, 10, Screen.width/6, Screen.height/6), "+"+ tempco.ToString() +" x ",Money);
-					Vector2 size = Money.CalcSize(new GUIContent("+"+ tempco.ToString() +" x "));
+					GUI.Label(new Rect(Screen.width/8+30, 10, Screen.width/6, Screen.height/6), "+"+ coins.ToString() +" x ",Money);
+					Vector2 size = Money.CalcSize(new GUIContent("+"+ coins.ToString() +" x "));
 					GUI.Label(new Rect(size.x+Screen.width/8+30, 10, Screen.width/8, Screen.height/6), coin,Money);
 				}
 				
@@ -146,32 +146,32 @@ public class PauseMenu : MonoBehaviour {
 			//Get Var Of Coins
 			if(Application.loadedLevelName != "Vault2")
 			{
-				int tempco2 = 0;
+				int coins = 0;
 				if(Application.loadedLevelName == "Town" || Application.loadedLevelName == "forrest")
 				{
-					tempco2 = GameObject.Find("character").GetComponent<AgentController>().currentCoins;
+					coins = GameObject.Find("character").GetComponent<AgentController>().currentCoins;
 				}
 				else if(Application.loadedLevelName == "Wall")
 				{
-					tempco2 = GameObject.Find("Character").GetComponent<Armature>().currentCoins;
+					coins = GameObject.Find("Character").GetComponent<Armature>().currentCoins;
 				}
 				else if(Application.loadedLevelName == "Highway")
 				{
-					tempco2 = GameObject.Find("Character").GetComponent<AgentBike>().currentCoins;
+					coins = GameObject.Find("Character").GetComponent<AgentBike>().currentCoins;
 				}
 				
-				GUI.Label(new Rect(20, 10, Screen.width/6, Screen.height/6), "+"+tempco2.ToString()+" x ",Money);
-				Vector2 size2 = Money.CalcSize(new GUIContent("+"+tempco2.ToString()+" x "));
-				GUI.Label(new Rect(size2.x+20, 10, Screen.width/8, Screen.height/6), coin,Money);
+				GUI.Label(new Rect(20, 10, Screen.width/6, Screen.height/6), "+"+coins.ToString()+" x ",Money);
+				Vector2 size = Money.CalcSize(new GUIContent("+"+coins.ToString()+" x "));
+				GUI.Label(new Rect(size.x+20, 10, Screen.width/8, Screen.height/6), coin,Money);
 			}
 			else
 			{
 				
 				//Intelligence collected in final, based on time left
-				tempexp = 1;
-				tempexp2 = 1;
-				tempexp += (int)GameObject.Find("Mulos").GetComponent<Mulos>().timer/10;
-				tempexp2 += (int)GameObject.Find("Mulos").GetComponent<Mulos>().timer%10;
+				documents = 1;
+				codes = 1;
+				documents += (int)GameObject.Find("Mulos").GetComponent<Mulos>().timer/10;
+				codes += (int)GameObject.Find("Mulos").GetComponent<Mulos>().timer%10;
 				
 				Money.alignment = TextAnchor.MiddleLeft;
 				Money.wordWrap = true;
@@ -179,19 +179,19 @@ public class PauseMenu : MonoBehaviour {
 				Money.fontSize = 100;
 				
 				//Dynamic Font Size
-				while(Money.CalcHeight(new GUIContent("+"+tempexp +"x Document(s)"+"\n+"+tempexp2+"x Code(s)"+"\n+1x Microchip"), 0.33f*Screen.width) > 0.7f*Screen.height)
+				while(Money.CalcHeight(new GUIContent("+"+documents +"x Document(s)"+"\n+"+codes+"x Code(s)"+"\n+1x Microchip"), 0.33f*Screen.width) > 0.7f*Screen.height)
 				{
 					Money.fontSize--;
 				}
 
 
 				//Drawing text
-				GUI.Label(new Rect(10, 0.1f*Screen.height, 0.33f*Screen.width, 0.7f*Screen.height), "+"+tempexp +"x Document(s)"+"\n+"+tempexp2+"x Code(s)"+"\n+1x Microchip", Money);
+				GUI.Label(new Rect(10, 0.1f*Screen.height, 0.33f*Screen.width, 0.7f*Screen.height), "+"+documents +"x Document(s)"+"\n+"+codes+"x Code(s)"+"\n+1x Microchip", Money);
 				
 				if(!saved)
 				{
-					savemanager.GetComponent<DataSOurce>().CodesStolen += tempexp2;
-					savemanager.GetComponent<DataSOurce>().DocumentsStolen += tempexp;
+					savemanager.GetComponent<DataSOurce>().CodesStolen += codes;
+					savemanager.GetComponent<DataSOurce>().DocumentsStolen += documents;
 					savemanager.GetComponent<DataSOurce>().MicrochipsStolen++;
 					savemanager.GetComponent<DataSOurce>().wannasave = true;
 					saved = true;
@@ -224,23 +224,23 @@ public class PauseMenu : MonoBehaviour {
 
 
 			//If any coins collected
-			int tempco3 = 0;
+			int coins = 0;
 			if(Application.loadedLevelName == "Town" || Application.loadedLevelName == "forrest")
 			{
-				tempco3 = GameObject.Find("character").GetComponent<AgentController>().currentCoins;
+				coins = GameObject.Find("character").GetComponent<AgentController>().currentCoins;
 			}
 			else if(Application.loadedLevelName == "Wall")
 			{
-				tempco3 = GameObject.Find("Character").GetComponent<Armature>().currentCoins;
+				coins = GameObject.Find("Character").GetComponent<Armature>().currentCoins;
 			}
 			else if(Application.loadedLevelName == "Highway")
 			{
-				tempco3 = GameObject.Find("Character").GetComponent<AgentBike>().currentCoins;
+				coins = GameObject.Find("Character").GetComponent<AgentBike>().currentCoins;
 			}
 			
-			GUI.Label(new Rect(20, 10, Screen.width/6, Screen.height/6), "+"+tempco3.ToString()+" x ",Money);
-			Vector2 size3 = Money.CalcSize(new GUIContent("+"+tempco3.ToString()+" x "));
-			GUI.Label(new Rect(size3.x+20, 10, Screen.width/8, Screen.height/6), coin,Money);
+			GUI.Label(new Rect(20, 10, Screen.width/6, Screen.height/6), "+"+coins.ToString()+" x ",Money);
+			Vector2 size = Money.CalcSize(new GUIContent("+"+coins.ToString()+" x "));
+			GUI.Label(new Rect(size.x+20, 10, Screen.width/8, Screen.height/6), coin,Money);
 
 			//Label for YOU LOSE
 			GUI.Label(new Rect(0.35f*Screen.width , 0.15f*Screen.height, 0.3f*Screen.width, 0.7f*Screen.height), bg);

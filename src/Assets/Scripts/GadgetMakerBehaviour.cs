@@ -11,13 +11,13 @@ public class GadgetMakerBehaviour : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		int da=speech.fontSize;
+		int size=speech.fontSize;
 		speech.fontSize=30;
 		if(GUI.Button(new Rect(Screen.width-speech.CalcSize(new GUIContent("SAY GOODBYE\n(BACK TO MENU)")).x-20,0.1f*Screen.height,speech.CalcSize(new GUIContent("SAY GOODBYE\n(BACK TO MENU)")).x,speech.CalcSize(new GUIContent("SAY GOODBYE\n(BACK TO MENU)")).y),"SAY GOODBYE\n(BACK TO MENU)",speech))
 		{
 			Application.LoadLevel("MainMenu");
 		}
-		speech.fontSize=da;
+		speech.fontSize=size;
 		if(pagecounter==1)
 		{
 			var s="Welcome Henry,\nNice to see you again. I have to admit you are doing a great job. And I'm here to help you. Take a look at these prototypes I made and ask me to explain to you how to use them. After that you can buy or upgrade them at the shop. I wish I could give them free but the big boss doesn't let me 'hehe'.";

@@ -6,7 +6,7 @@ public class IDHunt : MonoBehaviour {
 	private GameObject savemanager;
 	private int index=0;
 	private int MissionsAcomp=0;
-	private string name="Jonathan Aristotle Thomasson";
+	private string realname="Jonathan Aristotle Thomasson";
 	// Use this for initialization
 	void Start () {
 	do{
@@ -16,29 +16,29 @@ public class IDHunt : MonoBehaviour {
 	if(MissionsAcomp>=1){index=1;}
 	if(MissionsAcomp<=11){index+=(MissionsAcomp-1)/2;}
 	if(MissionsAcomp>11){index+=6+(MissionsAcomp-11)/4;
-	index=Mathf.Min(index,name.Length);}
+	index=Mathf.Min(index,realname.Length);}
 	}
 	
 	void OnGUI()
 	{
 		try{
-			var s=name.Substring(0,index);
-			for(int i=0;i<name.Length-index;i++)
+			var s=realname.Substring(0,index);
+			for(int i=0;i<realname.Length-index;i++)
 			{
 				s+="_";
 			}
-			var pmas=styling.fontSize;
+			var size=styling.fontSize;
 			styling.fontSize=35;
 			GUI.Label(new Rect(0.025f*Screen.width,0.05f*Screen.height,0.4f*Screen.width,0.1f*Screen.height),"Henry's real name is:",styling);
-			styling.fontSize=pmas;
+			styling.fontSize=size;
 			
-			pmas=styling.fontSize;
+			size=styling.fontSize;
 			styling.fontSize=40;
 			if(GUI.Button(new Rect(Screen.width-styling.CalcSize(new GUIContent("GO BACK\nTO MENU")).x-20,0.04f*Screen.height,styling.CalcSize(new GUIContent("GO BACK\nTO MENU")).x,styling.CalcSize(new GUIContent("GO BACK\nTO MENU")).y),"GO BACK\nTO MENU",styling))
 			{
 				Application.LoadLevel("MainMenu");
 			}
-			styling.fontSize=pmas;
+			styling.fontSize=size;
 			
 			if(styling.fontSize==100)
 			{

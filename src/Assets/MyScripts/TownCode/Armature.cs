@@ -38,7 +38,7 @@ public class Armature : MonoBehaviour {
 	bool stall, isUp, isRight, isLeft, wasleft, wasright;
 	Vector3 movement;
 	float moveDirX, moveDirY, rotspeed = 4;
-	int i, j, a = 1, maxrot = 80, stallcycles = 15, rlrot = 3;
+	int rotstep, stallcount, rotdir = 1, maxrot = 80, stallcycles = 15, rlrot = 3;
 	int rlstage;
 	public float Record;
 	public float modifier = 1;
@@ -46,7 +46,7 @@ public class Armature : MonoBehaviour {
 	public int currentCoins;
 	
 	void Start() {
-		j = stallcycles + 1;
+		stallcount = stallcycles + 1;
 		while(! (savemanager = GameObject.Find("SaveManager")));
 		modifier += savemanager.GetComponent<DataSOurce>().ClimbingCostume;
 	}
@@ -186,7 +186,7 @@ public class Armature : MonoBehaviour {
 			}
 			else
 				wasleft = true;
-			i = 0;
+			rotstep = 0;
 			
 			// Animation
 			LeftUpperArm.rotation = -40;
@@ -266,9 +266,9 @@ public class Armature : MonoBehaviour {
 			RightLowerArm.rotation = 0;
 			LeftLowerLeg.rotation = 0;
 
-			a = 1;
-			i = 0;
-			j = stallcycles + 1;
+			rotdir = 1;
+			rotstep = 0;
+			stallcount = stallcycles + 1;
 			moveDirY = 0;
 			stall = false;
 		}
@@ -276,25 +276,25 @@ public class Armature : MonoBehaviour {
 	
 	void UpdateAnimUp()
 	{
-		if (i <= maxrot / rotspeed 	&& j >= stallcycles)
+		if (rotstep <= maxrot / rotspeed 	&& stallcount >= stallcycles)
 		{
 			// Animation
-			LeftUpperArm.rotation -= a * rotspeed;
-			LeftLowerArm.rotation += a * rotspeed;
+			LeftUpperArm.rotation -= rotdir * rotspeed;
+			LeftLowerArm.rotation += rotdir * rotspeed;
 			
-			RightUpperArm.rotation -= a * rotspeed;
-			RightLowerArm.rotation += a * rotspeed;
+			RightUpperArm.rotation -= rotdir * rotspeed;
+			RightLowerArm.rotation += rotdir * rotspeed;
 			
-			RightUpperLeg.rotation += a * rotspeed / 2;
-			RightLowerLeg.rotation -= a * rotspeed / 2;
+			RightUpperLeg.rotation += rotdir * rotspeed / 2;
+			RightLowerLeg.rotation -= rotdir * rotspeed / 2;
 			
-			LeftUpperLeg.rotation += a * rotspeed / 2;
-			LeftLowerLeg.rotation -= a * rotspeed / 2;
+			LeftUpperLeg.rotation += rotdir * rotspeed / 2;
+			LeftLowerLeg.rotation -= rotdir * rotspeed / 2;
 			
 		}
 		else
 		{
-			if (a > 0 && stall == false)
+			if (rotdir > 0 && stall == false)
 			{
 				LeftUpperArm.rotation = 280;
 				RightUpperLeg.rotation = 40;
@@ -320,22 +320,22 @@ public class Armature : MonoBehaviour {
 			moveDirY = 0;  
 			
 			
-			i = 0;
-			if (j >= stallcycles)
+			rotstep = 0;
+			if (stallcount >= stallcycles)
 			{
-				j = 0;
-				a *= -1;
+				stallcount = 0;
+				rotdir *= -1;
 				stall = true;
 			}
 			
 			if (stall == true)
 			{
-				j++;
+				stallcount++;
 			}
 		}
 		
 		
-		i++;
+		rotstep++;
 	}
 	
 	

@@ -113,9 +113,9 @@ public class BadGuyController : MonoBehaviour {
 	
 	void summonahead()
 	{
-		GameObject klon = OT.CreateObject("BadGuy");		
-		klon.name = this.name + "b";
-		klon.transform.position = new Vector3(this.transform.position.x + 1000, this.transform.position.y, this.transform.position.z);	
+		GameObject badguy = OT.CreateObject("BadGuy");		
+		badguy.name = this.name + "b";
+		badguy.transform.position = new Vector3(this.transform.position.x + 1000, this.transform.position.y, this.transform.position.z);	
 		Camera.mainCamera.GetComponent<BadGuysInstaniate>().CurBadGuys++;
 	}
 	
@@ -215,10 +215,10 @@ public class BadGuyController : MonoBehaviour {
 			{
 				transform.GetChild(0).GetComponent<OTAnimatingSprite>().Pauze();
 				
-				GameObject[] wroglowie = GameObject.FindGameObjectsWithTag("enemy");
-				foreach( GameObject wrogzz in wroglowie) 
+				GameObject[] badguys = GameObject.FindGameObjectsWithTag("enemy");
+				foreach( GameObject badguy in badguys) 
 				{
-					wrogzz.GetComponent<BadGuyController>().speed = 0;
+					badguy.GetComponent<BadGuyController>().speed = 0;
 				}
 				
 			}
