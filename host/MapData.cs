@@ -5,7 +5,7 @@ internal static class MapData
 	public static readonly (string country, (string name, float x, float y, string description)[] cities)[] Countries =
 	{
 		("iceland", new[] {
-			("Reykjavik", -775f, 606f, "Reykjavik, the capital of Iceland, is the northernmost capital in Europe. Contacts meet in the steam of its geothermal pools.")
+			("Reykjavik", -1145f, 606f, "Reykjavik, the capital of Iceland, is the northernmost capital in Europe. Contacts meet in the steam of its geothermal pools.")
 		}),
 		("portugal", new[] {
 			("Lisbon", -748f, -717f, "Lisbon, the capital of Portugal, spreads over seven hills above the Tagus. Its old trams make a good place to lose a tail."),

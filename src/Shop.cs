@@ -59,11 +59,11 @@ public class Shop : MonoBehaviour
 		if (pagecounter == 1)
 		{
 			//the tazerrifles upgrade
-			while(DescriptionButton.CalcHeight(new GUIContent("Current Rifles in your Tazer :"+Tazerrifles.ToString()),(Screen.width*0.76f)) > 0.21f*Screen.height)
+			while(DescriptionButton.CalcHeight(new GUIContent("Current Rifles in your Tazer :"+Tazerrifles.ToString()),(Screen.width*0.75f)) > 0.2f*Screen.height)
 			{
 				DescriptionButton.fontSize -= 1;
 			}
-			if (GUI.Button(new Rect( 20, 10+0.15f*Screen.height, 0.75f*Screen.width*0.75f, 0.2f*Screen.height),"Current Rifles in your Tazer :"+Tazerrifles.ToString(),DescriptionButton))
+			if (GUI.Button(new Rect( 20, 10+0.15f*Screen.height, Screen.width*0.75f, 0.2f*Screen.height),"Current Rifles in your Tazer :"+Tazerrifles.ToString(),DescriptionButton))
 			{
 				//do nothing
 			}

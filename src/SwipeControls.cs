@@ -21,7 +21,7 @@ public class SwipeControls : MonoBehaviour {
 		//if there are touches
 		if(Input.touches.Length > 0)
 		{
-			for (int i = 0; i < Input.touches.Length; i ++)
+			for (int i = 0; i < Mathf.Min(Input.touches.Length, starttouch.Length); i ++)
 			{
 				if (jumptexture.HitTest(Input.GetTouch(i).position) || shoottexture.HitTest(Input.GetTouch(i).position))
 				{

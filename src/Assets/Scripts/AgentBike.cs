@@ -162,6 +162,7 @@ public class AgentBike : MonoBehaviour {
 	void flashing(){
 		if(Time.time - timedown >=2f){
 			flashingbool=false;
+			flashtemp=0.2f;
 			transform.GetComponent<OTSprite>().alpha=1;
 		}else if(Time.time-timedown >= flashtemp){
 			flashtemp += 0.2f;

@@ -379,6 +379,7 @@ public class AgentController : MonoBehaviour
 		if(Time.time - timedown >= 2f)
 		{
 			flashingbool = false;
+			flashtemp = 0.2f;
 			transform.GetComponent<OTAnimatingSprite>().alpha = 1;
 		}
 		else if(Time.time - timedown >= flashtemp){

@@ -3,6 +3,7 @@ using UnityEngine;
 public class Coin : MonoBehaviour {
 	private float alphamodifier;
 	private int counter;
+	private bool relocated;
 	// Use this for initialization
 	void Start () {
 		alphamodifier = -0.05f;
@@ -26,7 +27,7 @@ public class Coin : MonoBehaviour {
 	
 	void OnDestroy()
 	{
-		if (Application.loadedLevelName == "Wall" && !Application.isLoadingLevel) {
+		if (Application.loadedLevelName == "Wall" && !Application.isLoadingLevel && !relocated) {
 			GameObject.Find("Character").GetComponent<Armature>().currentCoins ++;
 		}
 	}
@@ -51,6 +52,7 @@ public class Coin : MonoBehaviour {
 				coin.transform.position = new Vector3 ((transform.position.x > 100 )? -transform.position.x : ((transform.position.x < -100)?  -transform.position.x : 300), transform.position.y, -2);
 				coin.name = name; 
 				counter = 0;
+				relocated = true;
 				Destroy(this.gameObject);
 			}
 			counter ++;

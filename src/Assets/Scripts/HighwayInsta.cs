@@ -16,7 +16,7 @@ public class HighwayInsta : MonoBehaviour {
 		for(int i=0;i<coinscount;i++)
 		{
 			Coin=OT.CreateObject("Coin");
-			Coin.transform.position=new Vector3(270*Random.Range(-1,1),i*(OT.view.worldBounds.yMax-OT.view.worldBounds.yMin)/coinscount+Random.Range(-300,300),-2);
+			Coin.transform.position=new Vector3(270*Random.Range(-1,2),i*(OT.view.worldBounds.yMax-OT.view.worldBounds.yMin)/coinscount+Random.Range(-300,300),-2);
 			Coin.GetComponent<OTSprite>().depth=-2;
 			Coin.name="Coin-"+i.ToString();
 		}

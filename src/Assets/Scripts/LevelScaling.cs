@@ -28,7 +28,7 @@ public class LevelScaling : MonoBehaviour
             initialposition = 8120f;
             nexttile = 25400f;
             tilenumber = DetermineTilenumber1(Level);
-			endlineposition = DetermineEndLine(Level, tilenumber);
+			endlineposition = DetermineEndLine(Level, tilenumber, DetermineTilenumber1);
             SetSettings1();
         }
         else if (Application.loadedLevelName == "Wall")
@@ -38,7 +38,7 @@ public class LevelScaling : MonoBehaviour
             initialposition = 0;
             nexttile = 3390;
             tilenumber = DetermineTilenumber2(Level);
-			endlineposition = DetermineEndLine(Level, tilenumber);
+			endlineposition = DetermineEndLine(Level, tilenumber, DetermineTilenumber2);
             SetSettings2();
 	    }
 		else if (Application.loadedLevelName == "Highway")
@@ -48,7 +48,7 @@ public class LevelScaling : MonoBehaviour
             initialposition = 3680;
             nexttile = 12552;
             tilenumber = DetermineTilenumber3(Level);
-			endlineposition = DetermineEndLine(Level, tilenumber);
+			endlineposition = DetermineEndLine(Level, tilenumber, DetermineTilenumber3);
             SetSettings3();
         }
 
@@ -162,7 +162,7 @@ public class LevelScaling : MonoBehaviour
         }
         return Mathf.Min(tilenum, 4);
     }
-	float DetermineEndLine(int lvl, int tilenum)
+	float DetermineEndLine(int lvl, int tilenum, System.Func<int, int> tilefunction)
     {
         float line = 0;
         int mm = 1;
@@ -171,13 +171,13 @@ public class LevelScaling : MonoBehaviour
         if (tilenum != 0)
         {
             line = tilenum * tilesize;
-            while ((tilenum == DetermineTilenumber1(mlvl)) || (lvl > mlvl))
+            while (((tilenum == tilefunction(mlvl)) && (mlvl <= lvl + 1)) || (lvl > mlvl))
             {
-                if ((tilenum == DetermineTilenumber1(mlvl)) && (lvl != mlvl))
+                if ((tilenum == tilefunction(mlvl)) && (lvl != mlvl))
                 {
                     mm += 1;
                 }
-                else if (tilenum == DetermineTilenumber1(mlvl))
+                else if (tilenum == tilefunction(mlvl))
                 {
                     nn = mm;
                     mm += 1;

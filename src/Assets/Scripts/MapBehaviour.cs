@@ -412,9 +412,16 @@ public class MapBehaviour : MonoBehaviour
 			if(GUI.Button(new Rect(Screen.width/2 - Screen.width/6, 10 * Screen.height/25, Screen.width/3, Screen.height/5), string.Empty, HighwayButton))
 			{
 				GameObject.Find ("SaveManager").GetComponent<DataSOurce>().curshowinfo = showinfo;
-				Application.LoadLevel("Highway");
-				
-				Destroy(GameObject.Find ("MenuMusic"));
+				if(!GameObject.Find ("SaveManager").GetComponent<DataSOurce>().highwayplayed)
+				{
+					Application.LoadLevel("HighwayDesc");
+				}
+				else
+				{
+					Application.LoadLevel("Highway");
+					
+					Destroy(GameObject.Find ("MenuMusic"));
+				}
 			}
 		}
 		else if(oncity && !desc && showinfo == 2)

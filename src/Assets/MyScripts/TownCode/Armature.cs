@@ -120,6 +120,7 @@ public class Armature : MonoBehaviour {
 		{
 			
 			flashingbool = false;
+			flashtemp = 0.2f;
 			
 			
 			transform.GetChild(0).GetComponent<OTSprite>().alpha = 1;

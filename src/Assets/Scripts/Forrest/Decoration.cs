@@ -16,7 +16,7 @@ public class Decoration : MonoBehaviour {
 			krounos.transform.position = new Vector3(i * (OT.view.worldBounds.xMax - (OT.view.worldBounds.xMin+1000))/krounoicount, OT.view.worldBounds.yMin+55, -2);
 		}
 
-		for (int i = 1; i <= krounoicount+1; i++)
+		for (int i = 1; i <= holecount; i++)
 		{
 			Hole = OT.CreateObject("Hole");
 			Hole.transform.position = new Vector3(i * (OT.view.worldBounds.xMax - (OT.view.worldBounds.xMin+1000))/holecount+ Random.Range(-300,300), Hole.transform.position.y, -2);

@@ -84,9 +84,9 @@ public class MineVJ : MonoBehaviour {
 	{
 
 		if(transform.position.x>initialx+0.02f)
-		{ right=true; }
+		{ right=true; left=false; }
 		else if(transform.position.x<initialx-0.02f)
-		{ left=true; }
+		{ left=true; right=false; }
 		else
 		{
 			right=false;

@@ -541,7 +541,7 @@ public class Vault1Behaviour : MonoBehaviour {
 		else if(a>NumOfY-1)
 		{
 			y=NumOfY-1;
-			x=a-NumOfY-1;
+			x=a-(NumOfY-1);
 		}
 		else
 		{
@@ -590,7 +590,7 @@ public class Vault1Behaviour : MonoBehaviour {
 
 		if(Mathf.Abs(startpoint.x-endpoint.x) >= Mathf.Abs(startpoint.y-endpoint.y))
 		{
-			x=(int)(Mathf.Abs(startpoint.x-endpoint.x)/2);
+			x=(int)((startpoint.x+endpoint.x)/2);
 			if(startpoint.y <(NumOfY/2f))
 			{
 				y=NumOfY;
@@ -602,7 +602,7 @@ public class Vault1Behaviour : MonoBehaviour {
 		}
 		else
 		{
-			y=(int)(Mathf.Abs(startpoint.y-endpoint.y)/2);
+			y=(int)((startpoint.y+endpoint.y)/2);
 			if(startpoint.x<(NumOfX/2F))
 			{
 				x=NumOfX;
