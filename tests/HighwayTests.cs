@@ -28,8 +28,10 @@ public class HighwayTests
 	public void HoldingGasTheBikeReachesTheEndlineAndWinsItsCoinsSaved()
 	{
 		string data = Save();
-		string output = Ride(data, new string[0], "key", "Space", "1200");
+		string output = Ride(data, new string[0], "show", "Coin", "key", "Space", "1200");
 		string win = LastScreen(output);
+		// The coins lie in all three lanes.
+		Assert.Equal(new[] { -270f, 0f, 270f }, Places(output, "Coin-\\d+").Select(p => p.x).Distinct().OrderBy(x => x));
 		Assert.Contains("label \"\" youwin", win);
 		Assert.Contains("label \"+3 x \" Money", win);
 		Assert.Equal("3", Play.Saved(data, "CurrentMoney"));
@@ -78,6 +80,15 @@ public class HighwayTests
 		Assert.Contains("label \"2 x \" Lives", LastScreen(output));
 		var places = Places(output, "Character");
 		Assert.True(places[3].y - places[2].y < 0.75f * (places[1].y - places[0].y), output);
+	}
+
+	// After the first car the bike turns into the left lane under gas and meets a second: it blinks again.
+	[Fact]
+	public void ASecondCarHitMakesTheBikeBlinkAgain()
+	{
+		string output = Ride(Save(), new string[0], new[] { "key", "Space", "400", "key", "A", "1" }.Concat(Enumerable.Repeat(new[] { "key", "Space", "6", "show", "Character" }, 70).SelectMany(s => s)).ToArray());
+		Assert.Contains("label \"1 x \" Lives", output);
+		Assert.Contains(Regex.Matches(output, @"  Character at \(\S+, (\S+), [^\n]* alpha 0 "), m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) > 9000);
 	}
 
 	[Fact]

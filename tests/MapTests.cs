@@ -80,6 +80,9 @@ public class MapTests
 			"button \"Current City:\\nParis\\nDescription\" RecordStyle\n  button \"\" TownButton\n  button \"\" ForrestButton\n  button \"\" HighwayButton\n  button \"\" buttonstyle",
 			"Loaded level MainMenu");
 		Assert.Equal(new[] { "Paris", "Brussels", "", "", "" }, Play.Items(data, "MissionCities"));
+		// The mission's Highway button, as the others, shows the introduction the first time.
+		Assert.Contains("Loaded level HighwayDesc", Play.Run(Play.NewData(), "--scene", "MissionMap", "wait", "1", "click", "buttonstyle", "wait", "1",
+			"click", "buttonstyle", "wait", "1", "click", "HighwayButton", "wait", "1"));
 	}
 
 	[Fact]

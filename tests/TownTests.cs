@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using UnityEngine;
 using Xunit;
@@ -88,6 +89,10 @@ public class TownTests
 		Assert.True(at[1].y > at[0].y + 200, output);
 		Assert.Equal(at[0].x, at[1].x);
 		Assert.Contains("frame jump03", output);
+
+		// A quick swipe from the stick's right to its left (a finger, off it at the end) turns him left: the stick says one direction.
+		string swipe = Play.Run(Play.SaveWith(), "--android", "--scene", "Town", "wait", "1", "touch", "215,100", "-300", "0", "5", "wait", "30", "show", "character");
+		Assert.True(Shown(swipe, "character")[0].x < -200, swipe);
 	}
 
 	// One rifle: the first Space fires at the bad guy coming, the second doesn't. Without lives the first hole ends the run.
@@ -121,6 +126,16 @@ public class TownTests
 		Assert.Matches("Loaded level Town\n\\[frame \\d+\\] Town\n  label \"3 x \" Lives", output.Substring(output.IndexOf("youlose")));
 	}
 
+	// Each hole blinks him for two seconds: the second one too.
+	[Fact]
+	public void EveryHoleFallenIntoBlinksHimAgain()
+	{
+		string output = Play.Run(Play.SaveWith(("CostumeLifes", "20")), new[] { "--scene", "Town" }.Concat(Enumerable.Repeat(new[] { "key", "D", "6", "show", "character" }, 140).SelectMany(s => s)).ToArray());
+		var blinks = Regex.Matches(output, @"  character at \((\S+), [^\n]* alpha 0 ").Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToList();
+		Assert.Contains(blinks, x => x < 4000);
+		Assert.Contains(blinks, x => x > 5000);
+	}
+
 	// Escape pauses: D doesn't move him; Resume does. Options turns the music off, and on; the main menu button leaves.
 	[Fact]
 	public void PauseStopsTimeResumeGoesOnOptionsTurnTheMusicOffAndOnAndTheMainMenuButtonLeaves()
@@ -138,15 +153,24 @@ public class TownTests
 		Assert.Contains("Loaded level MainMenu", Play.Run(data, "--scene", "Town", "key", "Escape", "1", "click", "MainMenuButton", "wait", "1"));
 	}
 
-	// From 15 missions completed (level 3) the track has a tile more and the endline is 5760 further.
+	// From 15 missions completed (level 3) the track has a tile more, the endline is 5760 further and the holes twice as many.
+	// At the tile count's cap (level 9) the level still loads, its endline in the last tile; the Wall counts its own tiles.
 	[Fact]
 	public void WithMoreMissionsCompletedTheLevelIsLonger()
 	{
-		string first = Play.Run(Play.SaveWith(), "--scene", "Town", "wait", "1", "show", "Track Tile", "show", "endline");
-		string later = Play.Run(Play.SaveWith(("MissionsCompleted", "15")), "--scene", "Town", "wait", "1", "show", "Track Tile", "show", "endline");
+		string first = Play.Run(Play.SaveWith(), "--scene", "Town", "wait", "1", "show", "Track Tile", "show", "endline", "show", "Hole");
+		string later = Play.Run(Play.SaveWith(("MissionsCompleted", "15")), "--scene", "Town", "wait", "1", "show", "Track Tile", "show", "endline", "show", "Hole");
 		Assert.Equal(2, Shown(first, "Track Tile\\S*").Count);
 		Assert.Equal(3, Shown(later, "Track Tile\\S*").Count);
 		Assert.Equal(16256, Shown(first, "endline")[0].x);
 		Assert.Equal(22016, Shown(later, "endline")[0].x);
+		Assert.Equal(5, Shown(first, "Hole\\S*").Count);
+		Assert.Equal(10, Shown(later, "Hole\\S*").Count);
+
+		string data = Play.SaveWith(("MissionsCompleted", "10935")), top = null;
+		Assert.True(Task.Run(() => top = Play.Run(data, "--scene", "Town", "wait", "1", "show", "endline")).Wait(60000), "the level never loads");
+		Assert.Equal(73856, Shown(top, "endline")[0].x);
+		string wall = Play.Run(Play.SaveWith(("MissionsCompleted", "5")), "--scene", "Wall", "wait", "1", "show", "endline");
+		Assert.Equal(3496, Shown(wall, "endline")[0].y);
 	}
 }

@@ -63,6 +63,19 @@ public class VaultTests
 		Assert.True(one >= 0 && one < none && none < lost, output);
 	}
 
+	// The guard may start on any tile of the edges (seed 5: the top edge's fourth), and turns between his start and his end:
+	// with seed 36, from the right edge up to the top edge's fourth tile, he keeps off the left column.
+	[Fact]
+	public void TheGuardStartsAnywhereOnTheEdgesAndTurnsBetweenHisStartAndEnd()
+	{
+		string[] watch = Enumerable.Repeat(new[] { "wait", "15", "show", "GuardFootstep" }, 30).SelectMany(s => s).ToArray();
+		Assert.Contains("  GuardFootstep-1 at (192.0, 300.0,", Play.Run(NewSave(), new[] { "--seed", "5" }.Concat(ToVault1).Concat(watch).ToArray()));
+		var route = Shown(Play.Run(NewSave(), new[] { "--seed", "36" }.Concat(ToVault1).Concat(watch).ToArray())).ToList();
+		Assert.Equal((384f, 100f), (route[0].x, route[0].y));
+		Assert.Equal((192f, 300f), (route.Last().x, route.Last().y));
+		Assert.DoesNotContain(route, s => s.x == -384);
+	}
+
 	// What the indicator plays at each show, with the digit i then shown.
 	static List<(int digit, string frameset)> Plays(string output, int i)
 	{

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // The Wall (job 13), chosen in the Map for Paris. With seed 1 the level holds a balcony just left of the climber's start,
@@ -40,5 +41,15 @@ public class WallTests
 		Assert.Contains("  balcony-0 at (-273.0, 191.9, 2.0)", output);
 		Assert.Contains("  Character at (0.0, 200.0, -1.0)\n", output);
 		Assert.Contains("  Character at (-120.0, 450.0, -1.0)\n", output);
+	}
+
+	// With seed 29 a coin lies on a balcony: five seconds there and it moves across, not counted as taken.
+	[Fact]
+	public void ACoinMovedOffABalconyIsNotCounted()
+	{
+		string output = Play.Run(Play.SaveWith(("wallplayed", "true")), new[] { "--seed", "29" }.Concat(ToTheWall).Concat(new[] { "wait", "2", "show", "Coin-5", "wait", "600", "show", "Coin-5" }).ToArray());
+		Assert.Contains("  Coin-5 at (417.0, 1210.0, -2.0)", output);
+		Assert.Contains("  Coin-5 at (-407.0, 1210.0, -2.0)", output);
+		Assert.EndsWith("label \"+0 x \" Money", Regex.Matches(output, "label \"\\S+ x \" Money").Last().Value);
 	}
 }
