@@ -156,7 +156,7 @@ public class TownTests
 	// From 15 missions completed (level 3) the track has a tile more, the endline is 5760 further and the holes twice as many.
 	// At the tile count's cap (level 9) the level still loads, its endline in the last tile; the Wall counts its own tiles.
 	[Fact]
-	public void WithMoreMissionsCompletedTheLevelIsLonger()
+	public async Task WithMoreMissionsCompletedTheLevelIsLonger()
 	{
 		string first = Play.Run(Play.SaveWith(), "--scene", "Town", "wait", "1", "show", "Track Tile", "show", "endline", "show", "Hole");
 		string later = Play.Run(Play.SaveWith(("MissionsCompleted", "15")), "--scene", "Town", "wait", "1", "show", "Track Tile", "show", "endline", "show", "Hole");
@@ -167,8 +167,8 @@ public class TownTests
 		Assert.Equal(5, Shown(first, "Hole\\S*").Count);
 		Assert.Equal(10, Shown(later, "Hole\\S*").Count);
 
-		string data = Play.SaveWith(("MissionsCompleted", "10935")), top = null;
-		Assert.True(Task.Run(() => top = Play.Run(data, "--scene", "Town", "wait", "1", "show", "endline")).Wait(60000), "the level never loads");
+		string data = Play.SaveWith(("MissionsCompleted", "10935"));
+		string top = await Task.Run(() => Play.Run(data, "--scene", "Town", "wait", "1", "show", "endline")).WaitAsync(System.TimeSpan.FromMinutes(1));
 		Assert.Equal(73856, Shown(top, "endline")[0].x);
 		string wall = Play.Run(Play.SaveWith(("MissionsCompleted", "5")), "--scene", "Wall", "wait", "1", "show", "endline");
 		Assert.Equal(3496, Shown(wall, "endline")[0].y);
